@@ -10,6 +10,12 @@ public class JqOptionTests
     static JqOption Paged(bool autoWidth) => JqOption.CreateJqGridOptionWithPager("grid", "#pager", "/get", "/edit",
         new List<JqColumn> { new JqColumn(JqDataType.Int, "Qty", "qty", "qty", 80, true, true, false) }, "Orders", autoWidth);
 
+    static JqOption WithDateColumn() => new JqOption
+    {
+        colModel = new List<JqColumn> { new JqColumn(JqDataType.Date, "Day", "day", "day", 80, true, true, false) },
+        onSelectRow = "rowSelected"
+    };
+
     [Fact]
     public void PagedGrid_SetsPagingSelectionAndUrls()
     {
@@ -45,12 +51,8 @@ public class JqOptionTests
     [Fact]
     public void ScriptLiteral_UnquotesDateInitAndListedFunctionsAndLeavesOutNulls()
     {
-        var options = new JqOption
-        {
-            colModel = new List<JqColumn> { new JqColumn(JqDataType.Date, "Day", "day", "day", 80, true, true, false) },
-            onSelectRow = "rowSelected",
-            loadComplete = "loaded"
-        };
+        var options = WithDateColumn();
+        options.loadComplete = "loaded";
 
         var script = options.ToJson(new[] { "rowSelected" });
 
@@ -67,11 +69,7 @@ public class JqOptionTests
     [Fact]
     public void ScriptLiteralWithoutList_UnquotesOnlyDateInit()
     {
-        var options = new JqOption
-        {
-            colModel = new List<JqColumn> { new JqColumn(JqDataType.Date, "Day", "day", "day", 80, true, true, false) },
-            onSelectRow = "rowSelected"
-        };
+        var options = WithDateColumn();
 
         var script = options.ToJson();
 
