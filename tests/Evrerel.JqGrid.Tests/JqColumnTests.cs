@@ -17,6 +17,7 @@ public class JqColumnTests
     static string[] Keys(JsonElement element) => element.EnumerateObject().Select(p => p.Name).ToArray();
 
     const string ComparisonOperators = "[\"eq\",\"ne\",\"lt\",\"le\",\"gt\",\"ge\"]";
+    const string SizeAndMaxLength = "{\"size\":\"35\",\"maxlength\":\"300\"}";
 
     [Fact]
     public void TypedColumn_SetsCommonValuesAndTheTypesSettings()
@@ -34,15 +35,16 @@ public class JqColumnTests
         Assert.Equal("int", col.GetProperty("formatter").GetString());
         Assert.Equal("{\"integer\":true}", Compact(col.GetProperty("editrules")));
         Assert.Equal("{\"sopt\":" + ComparisonOperators + "}", Compact(col.GetProperty("searchoptions")));
-        Assert.Equal("{\"size\":\"35\",\"maxlength\":\"300\"}", Compact(col.GetProperty("editoptions")));
+        Assert.Equal(SizeAndMaxLength, Compact(col.GetProperty("editoptions")));
     }
 
     [Fact]
     public void PlainColumn_CarriesOnlyWidthAndWritesFixedAsIndentedJson()
     {
         var plain = new JqColumn();
-        Assert.Equal(new[] { "width" }, Keys(Parse(plain)));
-        Assert.Equal(150, Parse(plain).GetProperty("width").GetInt32());
+        var parsed = Parse(plain);
+        Assert.Equal(new[] { "width" }, Keys(parsed));
+        Assert.Equal(150, parsed.GetProperty("width").GetInt32());
 
         plain._fixed = true;
         var json = plain.ToJson();
@@ -60,7 +62,7 @@ public class JqColumnTests
 
         var time = Typed(JqDataType.Time);
         Assert.Equal("{\"srcformat\":\"Y-m-d H:i:s\",\"newformat\":\"Y-m-d H:i:s\"}", Compact(time.GetProperty("formatoptions")));
-        Assert.Equal("{\"size\":\"35\",\"maxlength\":\"300\"}", Compact(time.GetProperty("editoptions")));
+        Assert.Equal(SizeAndMaxLength, Compact(time.GetProperty("editoptions")));
         Assert.Equal("{\"sopt\":" + ComparisonOperators + "}", Compact(time.GetProperty("searchoptions")));
 
         foreach (var col in new[] { date, time })
@@ -101,7 +103,7 @@ public class JqColumnTests
 
         var textArea = Typed(JqDataType.TextArea);
         Assert.Equal("textarea", textArea.GetProperty("edittype").GetString());
-        Assert.Equal("{\"size\":\"35\",\"maxlength\":\"300\"}", Compact(textArea.GetProperty("editoptions")));
+        Assert.Equal(SizeAndMaxLength, Compact(textArea.GetProperty("editoptions")));
 
         var action = Typed(JqDataType.Action, searchable: true);
         Assert.False(action.GetProperty("search").GetBoolean());
@@ -119,7 +121,7 @@ public class JqColumnTests
     {
         var text = Typed(JqDataType.Text);
         Assert.Equal(new[] { "editable", "editoptions", "hidden", "index", "label", "name", "search", "width" }, Keys(text));
-        Assert.Equal("{\"size\":\"35\",\"maxlength\":\"300\"}", Compact(text.GetProperty("editoptions")));
+        Assert.Equal(SizeAndMaxLength, Compact(text.GetProperty("editoptions")));
         Assert.Equal(Compact(text), Compact(Typed(JqDataType.Other)));
         Assert.Equal(Compact(text), Compact(Typed(default(JqDataType))));
     }
