@@ -127,7 +127,7 @@ public class JqColumn
                 editoptions = new { size = "35", maxlength = "300" };
                 searchoptions ??= new JqSearchOption();
                 searchoptions.sopt = new[] { "eq", "ne", "lt", "le", "gt", "ge" };
-                formatter = "int";
+                formatter = "integer";
                 editrules ??= new JqEditRule();
                 editrules.integer = true;
                 break;

@@ -184,7 +184,7 @@ public class JqOption
             editurl = editUrl,
             height = gridHeight,
             colModel = columns,
-            prmNames = new { rowId = "RowId", oper = "Oper" },
+            prmNames = new { id = "RowId", oper = "Oper" },
             viewrecords = true,
             rowNum = 15,
             rowList = new List<int>(ar),

@@ -32,7 +32,7 @@ public class JqColumnTests
         Assert.True(col.GetProperty("editable").GetBoolean());
         Assert.False(col.GetProperty("hidden").GetBoolean());
         Assert.Equal("right", col.GetProperty("align").GetString());
-        Assert.Equal("int", col.GetProperty("formatter").GetString());
+        Assert.Equal("integer", col.GetProperty("formatter").GetString());
         Assert.Equal("{\"integer\":true}", Compact(col.GetProperty("editrules")));
         Assert.Equal("{\"sopt\":" + ComparisonOperators + "}", Compact(col.GetProperty("searchoptions")));
         Assert.Equal(SizeAndMaxLength, Compact(col.GetProperty("editoptions")));

@@ -27,7 +27,7 @@ public class JqOptionTests
         Assert.Equal("/edit", grid.GetProperty("editurl").GetString());
         Assert.Equal(470, grid.GetProperty("height").GetInt32());
         Assert.Equal("qty", grid.GetProperty("colModel")[0].GetProperty("name").GetString());
-        Assert.Equal("{\"rowId\":\"RowId\",\"oper\":\"Oper\"}", JqColumnTests.Compact(grid.GetProperty("prmNames")));
+        Assert.Equal("{\"id\":\"RowId\",\"oper\":\"Oper\"}", JqColumnTests.Compact(grid.GetProperty("prmNames")));
         Assert.True(grid.GetProperty("viewrecords").GetBoolean());
         Assert.Equal(15, grid.GetProperty("rowNum").GetInt32());
         Assert.Equal("[15,30,50,100]", JqColumnTests.Compact(grid.GetProperty("rowList")));
