@@ -176,7 +176,7 @@ public class JqOption
         List<JqColumn> columns, string caption, bool autoWidth = true, int gridHeight=470)
     {
         int[] ar = { 15, 30, 50, 100 };
-        var k = new JqOption
+        var option = new JqOption
         {
             caption = caption,
             mtype = "POST",
@@ -196,7 +196,7 @@ public class JqOption
         };
         // When autowidth is off, column widths are scaled to fit the grid width instead.
         if (!autoWidth)
-            k.shrinkToFit = true;
-        return k;
+            option.shrinkToFit = true;
+        return option;
     }
 }
