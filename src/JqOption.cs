@@ -175,7 +175,6 @@ public class JqOption
     public static JqOption CreateJqGridOptionWithPager(string gridId, string pagerId, string getUrl, string editUrl,
         List<JqColumn> columns, string caption, bool autoWidth = true, int gridHeight=470)
     {
-        int[] ar = { 15, 30, 50, 100 };
         var option = new JqOption
         {
             caption = caption,
@@ -187,7 +186,7 @@ public class JqOption
             prmNames = new { id = "RowId", oper = "Oper" },
             viewrecords = true,
             rowNum = 15,
-            rowList = new List<int>(ar),
+            rowList = new List<int> { 15, 30, 50, 100 },
             pager = pagerId,
             altRows = true,
             multiselect = true,
